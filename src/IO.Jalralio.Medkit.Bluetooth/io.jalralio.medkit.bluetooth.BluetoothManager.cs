@@ -41,6 +41,24 @@ namespace IO.Jalralio.Medkit.Bluetooth {
 
 		internal BluetoothManager (nint javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='io.jalralio.medkit.bluetooth']/class[@name='BluetoothManager']/constructor[@name='BluetoothManager' and count(parameter)=1 and parameter[1][@type='io.jalralio.medkit.api.utils.PlatformConfig']]"
+		[global::Android.Runtime.Register (".ctor", "(Lio/jalralio/medkit/api/utils/PlatformConfig;)V", "")]
+		public unsafe BluetoothManager (global::IO.Jalralio.Medkit.Api.Utils.PlatformConfig? platformConfig) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue ((platformConfig == null) ? IntPtr.Zero : ((global::Java.Lang.Object) platformConfig).Handle);
+				var __r = _members.InstanceMethods.StartCreateInstance ("(Lio/jalralio/medkit/api/utils/PlatformConfig;)V", ((object) this).GetType (), __args);
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+				_members.InstanceMethods.FinishCreateInstance ("(Lio/jalralio/medkit/api/utils/PlatformConfig;)V", this, __args);
+			} finally {
+				global::System.GC.KeepAlive (platformConfig);
+			}
+		}
+
 		public unsafe global::IO.Jalralio.Medkit.Bluetooth.Base.IBluetoothUtils BluetoothUtils {
 			// Metadata.xml XPath method reference: path="/api/package[@name='io.jalralio.medkit.bluetooth']/class[@name='BluetoothManager']/method[@name='getBluetoothUtils' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getBluetoothUtils", "()Lio/jalralio/medkit/bluetooth/base/IBluetoothUtils;", "")]

@@ -75,7 +75,7 @@ namespace IO.Jalralio.Medkit.Bluetooth.Base {
             }
         }
 
-        public bool IsBluetoothEnabled
+        public unsafe bool IsBluetoothEnabled
         {
             [global::Android.Runtime.Register ("isBluetoothEnabled", "()Z", "")]
             get {
@@ -85,7 +85,7 @@ namespace IO.Jalralio.Medkit.Bluetooth.Base {
             }
         }
 
-        public bool IsDiscovering
+        public unsafe bool IsDiscovering
         {
             [global::Android.Runtime.Register ("isDiscovering", "()Z", "")]
             get {
