@@ -1,0 +1,6 @@
+// Stand-in for the Android framework and a phone's Bluetooth radio: the connection states of a profile.
+package android.bluetooth;
+
+public interface BluetoothProfile {
+    int STATE_DISCONNECTED = 0, STATE_CONNECTING = 1, STATE_CONNECTED = 2, STATE_DISCONNECTING = 3;
+}
