@@ -11,7 +11,7 @@ using System.Text;
 namespace Android.Runtime {
 
 	public static unsafe class JNIEnv {
-		struct JavaVMOption { public IntPtr optionString; IntPtr extraInfo; }
+		[StructLayout (LayoutKind.Sequential, Size = 16)] struct JavaVMOption { public IntPtr optionString; }
 		struct JavaVMInitArgs { public int version, nOptions; public JavaVMOption* options; public byte ignoreUnrecognized; }
 
 		static IntPtr vm;
@@ -53,10 +53,14 @@ namespace Android.Runtime {
 			vm = jvm;
 			env = e;
 			Java.Lang.Object.RegisterProxyHandler ();
+			AppDomain.CurrentDomain.AssemblyLoad += (_, loaded) => RegisterPackages (loaded.LoadedAssembly);
 			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ())
-				assembly.GetType ("Java.Interop.__TypeRegistrations")?.GetMethod ("RegisterPackages")?.Invoke (null, null);
+				RegisterPackages (assembly);
 			return e;
 		}
+
+		static void RegisterPackages (Assembly assembly) =>
+			assembly.GetType ("Java.Interop.__TypeRegistrations")?.GetMethod ("RegisterPackages")?.Invoke (null, null);
 
 		static IntPtr Fn (int index) => (*(IntPtr**) Env) [index];
 

@@ -63,10 +63,5 @@ public final class BluetoothGatt {
         return connected;
     }
 
-    public void disconnect() {
-        if (connected) callback.onConnectionStateChange(this, GATT_SUCCESS, BluetoothProfile.STATE_DISCONNECTED);
-        connected = false;
-    }
-
     public void close() { connected = false; }
 }

@@ -2,5 +2,5 @@
 package android.bluetooth;
 
 public interface BluetoothProfile {
-    int STATE_DISCONNECTED = 0, STATE_CONNECTING = 1, STATE_CONNECTED = 2, STATE_DISCONNECTING = 3;
+    int STATE_DISCONNECTED = 0, STATE_CONNECTED = 2;
 }

@@ -19,7 +19,6 @@ public final class BluetoothSocket implements Closeable {
         connected = true;
     }
 
-    public synchronized boolean isConnected() { return connected; }
     public synchronized void close() { connected = false; notifyAll(); }
     public InputStream getInputStream() { return input; }
     public OutputStream getOutputStream() { return output; }
