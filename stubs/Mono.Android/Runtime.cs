@@ -37,9 +37,7 @@ namespace Android.Runtime {
 	[StructLayout (LayoutKind.Explicit)]
 	public struct JValue {
 		[FieldOffset (0)] IntPtr l;
-		[FieldOffset (0)] int i;
 		public JValue (IntPtr value) => l = value;
-		public JValue (int value) => i = value;
 	}
 
 	public static class JNINativeWrapper {
