@@ -186,7 +186,7 @@ namespace Java.Interop {
 						if (lookup (javaClass) is Type found)
 							return found;
 				var peers = typeof (Java.Lang.Object).Assembly;
-				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ().Where (a => a == peers || a.GetReferencedAssemblies ().Any (r => r.Name == peers.GetName ().Name)).Where (scanned.Add))
+				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ().Where (scanned.Add).Where (a => a == peers || a.GetReferencedAssemblies ().Any (r => r.Name == peers.GetName ().Name)))
 					foreach (var type in assembly.GetTypes ().Where (t => t.IsClass && typeof (Java.Lang.Object).IsAssignableFrom (t)))
 						if (type.GetCustomAttribute<RegisterAttribute> (false) is { } register)
 							registered.TryAdd (register.Name, type);
