@@ -39,8 +39,10 @@ sealed class Await : Java.Lang.Object, IContinuation {
 }
 
 // Collects a flow until it completes or has given `count` items; then it stops the flow by throwing from emit.
+// A collection that timed out is stopped the same way, at the flow's next item.
 sealed class Collector : Java.Lang.Object, IFlowCollector {
 	readonly int count;
+	volatile bool abandoned;
 	readonly Action<Java.Lang.Object?>? each;
 	readonly List<Java.Lang.Object?> items = new ();
 
@@ -52,6 +54,8 @@ sealed class Collector : Java.Lang.Object, IFlowCollector {
 
 	public Java.Lang.Object? Emit (Java.Lang.Object? value, IContinuation completion)
 	{
+		if (abandoned)
+			throw new OperationCanceledException ("collection abandoned");
 		items.Add (value);
 		each?.Invoke (value);
 		if (items.Count == count)
@@ -64,6 +68,9 @@ sealed class Collector : Java.Lang.Object, IFlowCollector {
 		var collector = new Collector (count, each);
 		try {
 			Await.Run (continuation => flow.Collect (collector, continuation));
+		} catch (TimeoutException) {
+			collector.abandoned = true;
+			throw;
 		} catch (Exception) when (collector.items.Count == count) {
 		}
 		return collector.items;

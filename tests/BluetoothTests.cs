@@ -65,6 +65,13 @@ public class BluetoothTests {
 			Utils.ToggleBluetooth ();
 		}
 		Assert.True (Utils.IsBluetoothEnabled);
+
+		// A collection given up on stops at the flow's next item.
+		var late = 0;
+		Assert.Throws<TimeoutException> (() => Collector.Take (Utils.ObserveBluetoothState (), 2, _ => late++));
+		Utils.ToggleBluetooth ();
+		Utils.ToggleBluetooth ();
+		Assert.Equal (1, late);
 	}
 
 	[Fact]
@@ -84,11 +91,11 @@ public class BluetoothTests {
 	public void BondingPairsDevicesInRangeOnce ()
 	{
 		var companion = new BluetoothDevice.Companion (null);
-		Assert.True (Manager.BondDevice (companion.FromMac (Scale)).BooleanValue ());
+		Assert.True (Manager.BondDevice (companion.FromMac (Scale))!.BooleanValue ());
 		Assert.True (Utils.BondDevice (companion.FromMac (Glucometer)));
 		Assert.True (Manager.CheckIsBonded (Scale) && Manager.CheckIsBonded (Glucometer));
 		Assert.False (Utils.BondDevice (companion.FromMac (Oximeter)));
-		Assert.False (Manager.BondDevice (companion.FromMac (Absent)).BooleanValue ());
+		Assert.False (Manager.BondDevice (companion.FromMac (Absent))!.BooleanValue ());
 	}
 
 	[Fact]
@@ -104,11 +111,10 @@ public class BluetoothTests {
 	[Fact]
 	public void DiscoveryFindsEveryDeviceInRange ()
 	{
-		var discovering = new List<bool> ();
-		var found = Collector.Take (Utils.ObserveDiscovery (), 5, _ => discovering.Add (Utils.IsDiscovering)).Cast<BluetoothDevice> ().ToList ();
+		// Asking for more than is in range: the flow ends when the discovery finishes.
+		var found = Collector.Take (Utils.ObserveDiscovery (), 6).Cast<BluetoothDevice> ().ToList ();
 		Assert.Equal (new [] { Oximeter, Monitor, Scale, Glucometer, Thermometer }, found.Select (d => d.Address));
 		Assert.Equal ("Blood Pressure Monitor", found [1].Name);
-		Assert.All (discovering, Assert.True);
 		Assert.False (Utils.IsDiscovering);
 	}
 
@@ -152,6 +158,9 @@ public class BluetoothTests {
 		var ble = Connect (Oximeter);
 		Assert.Equal (new [] { new byte [] { 0x63 }, new byte [] { 0x62 } }, Values (Collector.Take (ble.SetupNotification (Uuid ("2a19"))!, 2)));
 		Assert.Equal (new [] { new byte [] { 0x00, 0x5f } }, Values (Collector.Take (ble.SetupIndication (Uuid ("2a5f"))!, 1)));
+		// A burst of stored records: none is dropped.
+		var records = Enumerable.Range (0, 70).Select (i => new [] { (byte) i }).ToArray ();
+		Assert.Equal (records, Values (Collector.Take (Connect (Glucometer).SetupNotification (Uuid ("2a18"))!, 70)));
 	}
 
 	[Fact]

@@ -81,7 +81,7 @@ namespace IO.Jalralio.Medkit.Bluetooth {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='io.jalralio.medkit.bluetooth']/class[@name='BluetoothManager']/method[@name='bondDevice' and count(parameter)=1 and parameter[1][@type='io.jalralio.medkit.bluetooth.base.BluetoothDevice']]"
 		[global::Android.Runtime.Register ("bondDevice", "(Lio/jalralio/medkit/bluetooth/base/BluetoothDevice;)Ljava/lang/Boolean;", "")]
-		public unsafe global::Java.Lang.Boolean BondDevice (global::IO.Jalralio.Medkit.Bluetooth.Base.BluetoothDevice? device) {
+		public unsafe global::Java.Lang.Boolean? BondDevice (global::IO.Jalralio.Medkit.Bluetooth.Base.BluetoothDevice? device) {
 			const string __id = "bondDevice.(Lio/jalralio/medkit/bluetooth/base/BluetoothDevice;)Ljava/lang/Boolean;";
 			try {
 				var __args = stackalloc JniArgumentValue [1];

@@ -51,6 +51,7 @@ public final class BluetoothAdapter {
         for (Radio.Dev d : radio.devices())
             radio.broadcast(new Intent(BluetoothDevice.ACTION_FOUND).putExtra(BluetoothDevice.EXTRA_DEVICE, radio.device(d.mac))
                 .putExtra(BluetoothDevice.EXTRA_NAME, d.name).putExtra(BluetoothDevice.EXTRA_RSSI, (short) d.rssi));
+        cancelDiscovery(); // a phone's inquiry ends after some seconds; this one once every device in range has answered
         return true;
     }
 

@@ -47,11 +47,11 @@ public final class Radio {
             String[] w = line.split("\\s+", 3), x = line.split("\\s+");
             switch (w[0]) {
                 case "adapter" -> state = w[1].equals("off") ? BluetoothAdapter.STATE_OFF : BluetoothAdapter.STATE_ON;
-                case "device" -> devices.put(w[1].toUpperCase(), d = new Dev(w[1].toUpperCase(), w.length > 2 ? w[2] : null));
+                case "device" -> { devices.put(w[1].toUpperCase(), d = new Dev(w[1].toUpperCase(), w.length > 2 ? w[2] : null)); s = null; c = null; }
                 case "rssi" -> d.rssi = Integer.parseInt(w[1]);
                 case "bonded" -> d.bond = BluetoothDevice.BOND_BONDED;
                 case "adv" -> d.adv.put(new ParcelUuid(UUID.fromString(x[1])), hex(x[2]));
-                case "service" -> d.services.add(s = new BluetoothGattService(UUID.fromString(x[1]), BluetoothGattService.SERVICE_TYPE_PRIMARY));
+                case "service" -> { d.services.add(s = new BluetoothGattService(UUID.fromString(x[1]), BluetoothGattService.SERVICE_TYPE_PRIMARY)); c = null; }
                 case "characteristic" -> {
                     int props = 0;
                     for (String p : x[2].split(",")) // PROPERTY_READ, _WRITE, _NOTIFY, _INDICATE

@@ -8,9 +8,9 @@ import android.bluetooth.le.*
 import android.content.*
 import android.os.Build
 import io.jalralio.medkit.bluetooth.bt.BluetoothConnection
-import java.io.IOException
 import java.util.UUID
 import kotlinx.coroutines.Dispatchers
+import kotlinx.coroutines.channels.Channel
 import kotlinx.coroutines.channels.awaitClose
 import kotlinx.coroutines.flow.*
 import kotlinx.coroutines.withContext
@@ -57,7 +57,7 @@ class BluetoothUtils(private val context: Context) : IBluetoothUtils {
         }
         scanner.startScan(callback)
         awaitClose { scanner.stopScan(callback) }
-    }
+    }.buffer(Channel.UNLIMITED)
 
     fun observeBluetoothState(): Flow<BluetoothStatus> = callbackFlow {
         val receiver = object : BroadcastReceiver() {
@@ -86,14 +86,14 @@ class BluetoothUtils(private val context: Context) : IBluetoothUtils {
             context.unregisterReceiver(receiver)
             adapter.cancelDiscovery()
         }
-    }
+    }.buffer(Channel.UNLIMITED)
 
     fun connectDevice(address: String): Flow<BluetoothConnection> = flow {
         val socket = (getAndroidDevice(address) ?: throw IllegalStateException("Bluetooth is not available"))
             .createRfcommSocketToServiceRecord(SPP_UUID)
         try {
             withContext(Dispatchers.IO) { socket.connect() }
-        } catch (e: IOException) {
+        } catch (e: Throwable) {
             socket.close()
             throw e
         }

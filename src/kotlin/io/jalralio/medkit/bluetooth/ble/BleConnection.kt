@@ -9,6 +9,7 @@ import java.io.IOException
 import java.util.UUID
 import java.util.concurrent.ConcurrentHashMap
 import kotlinx.coroutines.CompletableDeferred
+import kotlinx.coroutines.channels.Channel
 import kotlinx.coroutines.channels.awaitClose
 import kotlinx.coroutines.flow.*
 import kotlinx.coroutines.sync.*
@@ -24,8 +25,11 @@ class BleConnection internal constructor(private val device: BluetoothDevice) {
     @Volatile private var pending: Pair<Any, CompletableDeferred<Any?>>? = null
 
     private val callback = object : BluetoothGattCallback() {
-        override fun onConnectionStateChange(g: BluetoothGatt, status: Int, newState: Int) =
+        override fun onConnectionStateChange(g: BluetoothGatt, status: Int, newState: Int) {
             done(this@BleConnection, if (newState == BluetoothProfile.STATE_CONNECTED || status != GATT_SUCCESS) status else -1)
+            // A dropped link also ends an operation on a characteristic or descriptor: its own callback will not come.
+            if (newState != BluetoothProfile.STATE_CONNECTED) pending?.second?.complete(null)
+        }
 
         override fun onServicesDiscovered(g: BluetoothGatt, status: Int) = done(this@BleConnection, status)
 
@@ -115,5 +119,5 @@ class BleConnection internal constructor(private val device: BluetoothDevice) {
             gatt.setCharacteristicNotification(c, false)
             cccd?.let { gatt.writeDescriptor(it, BluetoothGattDescriptor.DISABLE_NOTIFICATION_VALUE) }
         }
-    }
+    }.buffer(Channel.UNLIMITED)
 }
