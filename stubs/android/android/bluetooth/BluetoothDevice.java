@@ -36,7 +36,7 @@ public final class BluetoothDevice implements Parcelable {
         boolean ok = radio.on() && d != null && !d.services.isEmpty();
         BluetoothGatt gatt = new BluetoothGatt(ok ? d.services : List.of(), callback, ok);
         // 133 is GATT_ERROR, what a phone reports for a device it cannot reach
-        callback.onConnectionStateChange(gatt, ok ? 0 : 133, ok ? BluetoothProfile.STATE_CONNECTED : BluetoothProfile.STATE_DISCONNECTED);
+        callback.onConnectionStateChange(gatt, ok ? BluetoothGatt.GATT_SUCCESS : 133, ok ? BluetoothProfile.STATE_CONNECTED : BluetoothProfile.STATE_DISCONNECTED);
         return gatt;
     }
 

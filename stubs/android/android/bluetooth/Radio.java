@@ -1,6 +1,7 @@
 // Stand-in for the Android framework and a phone's Bluetooth radio: the stand-in's in-memory radio, read from the file named by -Dmedkit.radio.
 package android.bluetooth;
 
+import static android.bluetooth.BluetoothGattCharacteristic.*;
 import android.content.*;
 import android.os.ParcelUuid;
 import java.nio.file.*;
@@ -54,8 +55,8 @@ public final class Radio {
                 case "service" -> { d.services.add(s = new BluetoothGattService(UUID.fromString(x[1]), BluetoothGattService.SERVICE_TYPE_PRIMARY)); c = null; }
                 case "characteristic" -> {
                     int props = 0;
-                    for (String p : x[2].split(",")) // PROPERTY_READ, _WRITE, _NOTIFY, _INDICATE
-                        props |= switch (p) { case "read" -> 2; case "write" -> 8; case "notify" -> 16; case "indicate" -> 32;
+                    for (String p : x[2].split(","))
+                        props |= switch (p) { case "read" -> PROPERTY_READ; case "write" -> PROPERTY_WRITE; case "notify" -> PROPERTY_NOTIFY; case "indicate" -> PROPERTY_INDICATE;
                             default -> throw new IllegalArgumentException("radio file: " + raw); };
                     s.addCharacteristic(c = new BluetoothGattCharacteristic(UUID.fromString(x[1]), props, 0));
                     if (x.length > 3) c.value = hex(x[3]);
