@@ -1,7 +1,3 @@
-#pragma warning disable 1591
-
-#pragma warning restore 1591
-
 using System;
 using Android.Runtime;
 using Java.Interop;
